@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker component checked by LoadDetails after showing.
+/// </summary>
+public class LoadHooks : MonoBehaviour {
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Steady downward force along the body's own axis, set by this object's trainId.
+/// </summary>
+public class VarancePower : MonoBehaviour {
+
+    public Config.trainType trainId;
+
+    int _power;
+	int _atai1;
+	int _atai2;
+	int speed = 50;
+
+	void Start () 
+	{
+        _power = 400;
+
+        if (trainId == Config.trainType.Car) {
+            // -400 * 25000 = -10,000,000, which still fits in an int. Each type fills only its own
+            // field, and the other stays 0.
+            _atai1 = -_power * 25000;
+        } else if (trainId == Config.trainType.Dl) {
+            _atai2 = -_power * 25500;
+        }
+	}
+	
+	void FixedUpdate () 
+	{
+        if (trainId == Config.trainType.Car) {
+            // Scaled by deltaTime times 50, the same way as Power.
+            GetComponent<Rigidbody>().AddRelativeForce(new Vector3(0, _atai1, 0) * Time.deltaTime * speed);
+        } else if (trainId == Config.trainType.Dl) {
+            GetComponent<Rigidbody>().AddRelativeForce(new Vector3(0, _atai2, 0) * Time.deltaTime * speed);
+        }
+	}
+	
+}
