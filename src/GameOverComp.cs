@@ -117,7 +117,7 @@ public class GameOverComp : MonoBehaviour
         //　車両クラッシュ演出 //
         CrashTrain = Instantiate( trainCrash, _power.transform.parent.transform.position, _power.transform.parent.transform.rotation ) as GameObject ;
       }
-      else if ( Config.trainId == Config.trainType.DL )
+      else if ( Config.trainId == Config.trainType.Dl )
       {
         CrashTrain = Instantiate( trainDlCrash, _power.transform.parent.transform.position, _power.transform.parent.transform.rotation ) as GameObject ;
       }

@@ -75,7 +75,7 @@ public class TrainCarCreatingComp : MonoBehaviour {
     public void InstantiateTrainCarCom() {
         if (Config.trainId == Config.trainType.Car){
             _Train = Instantiate(PrefabTrainCar, StartPositionL.transform.position, StartPositionL.transform.rotation) as GameObject;
-        }else if (Config.trainId == Config.trainType.DL){
+        }else if (Config.trainId == Config.trainType.Dl){
             _Train = Instantiate(PrefabTrainDl, StartPositionL.transform.position, StartPositionL.transform.rotation) as GameObject;
         }
 
@@ -95,7 +95,7 @@ public class TrainCarCreatingComp : MonoBehaviour {
     public void InstantiateTrainCarVR() {
         if (Config.trainId == Config.trainType.Car){
             _Train = Instantiate(PrefabTrainCar, StartPositionL.transform.position, StartPositionL.transform.rotation) as GameObject;
-        }else if (Config.trainId == Config.trainType.DL){
+        }else if (Config.trainId == Config.trainType.Dl){
             _Train = Instantiate(PrefabTrainDl, StartPositionL.transform.position, StartPositionL.transform.rotation) as GameObject;
         }
 

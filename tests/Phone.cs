@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+/// <summary>
+/// A phone running the game from the host's start, driven by the host's typed commands, with its
+/// own saved data file and language.
+/// </summary>
+public sealed class Phone
+{
+    private readonly StringWriter _out = new StringWriter();
+    private int _read;
+
+    public Phone(string lang = "en_US.UTF-8")
+    {
+        string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs);
+        Environment.SetEnvironmentVariable("LANG", lang);
+        Console.SetOut(_out);
+        Restart();
+    }
+
+    /// <summary>
+    /// The app starts again with the same saved data: the static state is new.
+    /// </summary>
+    public void Restart()
+    {
+        typeof(Config).TypeInitializer.Invoke(null, null);
+        Host.Program.Start();
+    }
+
+    /// <summary>
+    /// Runs the commands, one a line, and returns what they printed.
+    /// </summary>
+    public string Do(params string[] commands)
+    {
+        foreach (string command in commands)
+        {
+            _out.Write(Host.Program.Command(command));
+        }
+        string all = _out.ToString();
+        string printed = all.Substring(_read);
+        _read = all.Length;
+        return printed;
+    }
+
+    public string Screen()
+    {
+        return Do("screen");
+    }
+}
