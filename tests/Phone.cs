@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -8,6 +10,8 @@ using UnityEngine;
 /// </summary>
 public sealed class Phone
 {
+    private static readonly FieldInfo[] ConfigFields = typeof(Config).GetFields(BindingFlags.Public | BindingFlags.Static);
+    private static readonly object[] ConfigStart = ConfigFields.Select(f => Copy(f.GetValue(null))).ToArray();
     private readonly StringWriter _out = new StringWriter();
     private int _read;
 
@@ -25,8 +29,16 @@ public sealed class Phone
     /// </summary>
     public void Restart()
     {
-        typeof(Config).TypeInitializer.Invoke(null, null);
+        for (int i = 0; i < ConfigFields.Length; i++)
+        {
+            ConfigFields[i].SetValue(null, Copy(ConfigStart[i]));
+        }
         Host.Program.Start();
+    }
+
+    private static object Copy(object value)
+    {
+        return value is Array array ? array.Clone() : value;
     }
 
     /// <summary>
