@@ -32,6 +32,7 @@ namespace Host
             if (!_registered)
             {
                 MenuScenes.Register();
+                CourseScenes.Register();
                 _registered = true;
             }
             Engine.Start(0);
@@ -64,6 +65,8 @@ namespace Host
                     case "tilt" when words.Length == 4:
                         Input.gyro.attitude = Quaternion.Euler(Number(words[1]), Number(words[2]), Number(words[3]));
                         return "";
+                    case "push" when words.Length == 4:
+                        return Push(new Vector3(Number(words[1]), Number(words[2]), Number(words[3])));
                     case "peer":
                         return AndroidBluetoothMultiplayer.PeerConnects() ? "" : "Nothing is waiting for the other phone.\n";
                 }
@@ -77,6 +80,24 @@ namespace Host
         private static float Number(string word)
         {
             return float.Parse(word, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// A shove on this phone's train, as a change of velocity.
+        /// </summary>
+        private static string Push(Vector3 shove)
+        {
+            GameObject train = Config.gameId == Config.gameMode.Multi
+                ? GameObject.Find(Config.railNumOfBluetooth == 1 ? "HostCar" : "ClientCar")
+                : GameObject.FindWithTag("Player");
+            Transform body = train == null ? null : Config.gameId == Config.gameMode.Multi ? train.transform : train.transform.FindChild("Carobj1");
+            if (body == null)
+            {
+                return "No train to push.\n";
+            }
+            Rigidbody rb = body.GetComponent<Rigidbody>();
+            rb.velocity = rb.velocity + shove;
+            return "";
         }
 
         /// <summary>
@@ -114,8 +135,8 @@ namespace Host
 
         /// <summary>
         /// What the phone shows: each active object of each shown canvas by its path, a RawImage's
-        /// texture in brackets and a Text's text in quotes; then the cameras that are on and the
-        /// ad banners shown.
+        /// texture in brackets and a Text's text in quotes; then the cameras that are on, each with
+        /// the angles it looks at, and the ad banners shown.
         /// </summary>
         public static string Screen()
         {
@@ -124,7 +145,7 @@ namespace Host
             {
                 if (go.GetComponent<Canvas>() != null && go.activeInHierarchy && !UnderCanvas(go.transform.parent))
                 {
-                    Print(go.transform, go.name, text);
+                    Print(go.transform, Path(go.transform), text);
                 }
             }
             text.Append("cameras:");
@@ -133,7 +154,7 @@ namespace Host
                 Camera camera = go.GetComponent<Camera>();
                 if (camera != null && camera.enabled && go.activeInHierarchy)
                 {
-                    text.Append(' ').Append(Path(go.transform));
+                    text.Append(' ').Append(Path(go.transform)).Append(' ').Append(go.transform.eulerAngles);
                 }
             }
             text.Append('\n');

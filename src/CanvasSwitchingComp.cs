@@ -774,6 +774,6 @@ public class CanvasSwitchingComp : MonoBehaviour
     _sujiApp.SujiSTS( _speed ) ;
 
     // lap表示 //
-    _lap.texture = numBlue[ Config.lapCount[1] ] ;
+    _lap.texture = numRed[ Config.lapCount[1] ] ;
   }
 }

@@ -293,6 +293,7 @@ public class PlayerDetails : UIBase
 		if (Config.cameraId != Config.cameraType.Rail) {
 			return;
 		}
+		GetCanvas.transform.FindChild ("LapArea/LapCount").GetComponent<RawImage> ().texture = numLap [lap];
 	}
 
 	public void OnMoveMenu ()

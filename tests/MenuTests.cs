@@ -93,7 +93,7 @@ public class MenuTests
         var phone = new Phone();
         phone.Do("tap TopHooks.SelectMenu 1", "wait 0.1", "tap CourseHooks.SelectCourse 1", "tap GameModeHooks.SelectTrain");
         string screen = phone.Screen();
-        Assert.Contains("TrainSelectCanvas(Clone)\ncameras: TrainSouko2/CameraWork\n", screen);
+        Assert.Contains("TrainSelectCanvas(Clone)\ncameras: TrainSouko2/CameraWork (0.0, 0.0, 0.0)\n", screen);
         Assert.DoesNotContain("GameModeCanvas", screen);
         Assert.DoesNotContain("BackMenuCanvas", screen);
 
@@ -108,7 +108,7 @@ public class MenuTests
         phone.Do("tap TrainSelectHooks.SelectOk");
         screen = phone.Screen();
         Assert.Contains("GameModeCanvas(Clone)\n", screen);
-        Assert.Contains("BackMenuCanvas(Clone)\ncameras: TrainSouko1/CameraWork\n", screen);
+        Assert.Contains("BackMenuCanvas(Clone)\ncameras: TrainSouko1/CameraWork (0.0, 0.0, 0.0)\n", screen);
         Assert.DoesNotContain("TrainSelectCanvas", screen);
     }
 

@@ -56,6 +56,14 @@ public sealed class Phone
         return printed;
     }
 
+    /// <summary>
+    /// From the title to the course's race (One or VR), to the end of the race scene's first frame.
+    /// </summary>
+    public void Race(int course = 1, string mode = "SelectOne")
+    {
+        Do("tap TopHooks.SelectMenu 1", "wait 0.1", "tap CourseHooks.SelectCourse " + course, "tap GameModeHooks." + mode, "wait 0.04");
+    }
+
     public string Screen()
     {
         return Do("screen");

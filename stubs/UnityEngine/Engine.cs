@@ -289,14 +289,22 @@ namespace UnityEngine.StandIn
             return list;
         }
 
+        /// <summary>
+        /// Start for each behaviour that hasn't had it, those that a Start makes included.
+        /// </summary>
         private static void CallStarts()
         {
-            foreach (Behaviour b in Live())
+            bool more = true;
+            while (more)
             {
-                if (!b.started)
+                more = false;
+                foreach (Behaviour b in Live())
                 {
-                    b.started = true;
-                    Call(b, "Start", null);
+                    if (!b.started && b.enabled && !b.destroyed)
+                    {
+                        b.started = more = true;
+                        Call(b, "Start", null);
+                    }
                 }
             }
         }
@@ -305,7 +313,7 @@ namespace UnityEngine.StandIn
         {
             foreach (Behaviour b in Live())
             {
-                if (b.enabled && b.gameObject.activeInHierarchy && !b.destroyed)
+                if (b.started && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed)
                 {
                     Call(b, message, null);
                 }

@@ -153,7 +153,7 @@ namespace UnityEngine
         private static float Degrees(double radians)
         {
             double d = radians * 180 / Math.PI % 360;
-            if (d < 0)
+            if (d <= 0)
             {
                 d += 360;
             }

@@ -214,6 +214,10 @@ namespace UnityEngine
                 if (Joined(body) != null || body.isKinematic)
                 {
                     body.force = Vector3.zero;
+                    if (body.isKinematic)
+                    {
+                        body.velocity = Vector3.zero;
+                    }
                     continue;
                 }
                 Vector3 v = body.velocity + body.force * (dt / body.mass);
