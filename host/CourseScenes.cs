@@ -9,7 +9,7 @@ using static Host.Build;
 
 namespace Host
 {
-    internal static class CourseScenes
+    public static class CourseScenes
     {
         /// <summary>
         /// The length of a lap, and the layer of the ground.

@@ -8,9 +8,12 @@ public class RaceTests
         return GameObject.FindWithTag(tag).transform.FindChild("Carobj1");
     }
 
+    /// <summary>
+    /// The speed as the game reads it from the body's velocity along the line.
+    /// </summary>
     private static float Speed(string tag)
     {
-        return Body(tag).FindChild("Power").GetComponent<Power>().GetSpeed();
+        return Mathf.Round(Body(tag).GetComponent<Rigidbody>().velocity.z / 3 * 8);
     }
 
     [Fact]
@@ -65,5 +68,76 @@ public class RaceTests
         Assert.InRange(Speed("Player"), 1, 20);
         Assert.True(Body("Player").GetComponent<Rigidbody>().velocity.z > 0);
         Assert.Contains("RightControl [brake0]", phone.Do("tap PlayerHooks.HitTheBrakesUp", "screen"));
+    }
+
+    private static void DriveTo(Phone phone, string tag, float z)
+    {
+        for (int i = 0; i < 400 && Body(tag).position.z < z; i++)
+        {
+            phone.Do("wait 0.1");
+        }
+    }
+
+    [Fact]
+    public void AutoModeHandsTheTrainToComPowerThatHoldsTheZonesBandLikeTheComputer()
+    {
+        var phone = new Phone();
+        phone.Race();
+        phone.Do("wait 9.5");
+        Assert.Contains("RightArea/Auto [auto1]", phone.Do("tap PlayerHooks.ChangeAutoMode", "screen"));
+        Transform power = Body("Player").FindChild("Power");
+        Assert.True(power.GetComponent<ComPower>().enabled);
+        Assert.False(power.GetComponent<Power>().enabled);
+        phone.Do("tap PlayerHooks.Accelerator");
+        DriveTo(phone, "Player", 100);
+        Assert.InRange(Speed("Player"), 78, 102);
+        Assert.InRange(Speed("PlayerCom"), 78, 102);
+        DriveTo(phone, "Player", 160);
+        DriveTo(phone, "PlayerCom", 160);
+        Assert.Equal(7, power.GetComponent<ComPower>().Modes);
+        Assert.InRange(Speed("Player"), 118, 142);
+        Assert.InRange(Speed("PlayerCom"), 118, 142);
+
+        Assert.Contains("RightArea/Auto [auto0]", phone.Do("tap PlayerHooks.ChangeAutoMode", "screen"));
+        Assert.False(power.GetComponent<ComPower>().enabled);
+        Assert.True(power.GetComponent<Power>().enabled);
+    }
+
+    [Fact]
+    public void CameraButtonCyclesRailDriverGyroAndRelay()
+    {
+        var phone = new Phone();
+        phone.Race();
+        phone.Do("wait 9.5", "tap PlayerHooks.Accelerator");
+        string screen = phone.Do("tap PlayerHooks.ChangeCamer", "wait 0.1", "screen");
+        Assert.Contains("cameras: TrainCar(Clone)/Carobj1/CameraSeat (0.0, 0.0, 0.0)\n", screen);
+        Assert.DoesNotContain("LapTimerCanvas", screen);
+        Assert.DoesNotContain("TopGraBg", screen);
+        Assert.Contains("TopCenterArea/MeterGoal\n", screen);
+        Assert.Contains("Carobj1/Meter/LapArea/LapCount [red0]\n", screen);
+        Assert.Contains("Carobj1/Meter/TimeArea/Time3 [num0]\n", screen);
+        Assert.Contains("Carobj1/Meter/SpeedArea/1keta [num", screen);
+        Material[] body = Body("Player").GetComponent<Renderer>().materials;
+        Material[] roof = Body("Player").FindChild("Carobj4").GetComponent<Renderer>().materials;
+        Assert.Equal("see-through,see-through,body2,body3,see-through", string.Join(",", System.Array.ConvertAll(body, m => m.name), 0, 5));
+        Assert.Equal("see-through,roof1,see-through", string.Join(",", System.Array.ConvertAll(roof, m => m.name)));
+
+        screen = phone.Do("tap PlayerHooks.ChangeCamer", "tilt 10 20 0", "wait 0.1", "screen");
+        Assert.Contains("cameras: TrainCar(Clone)/Carobj1/CameraSeat (10.0, 20.0, 0.0)\n", screen);
+        Assert.Equal("body0", Body("Player").GetComponent<Renderer>().materials[0].name);
+
+        screen = phone.Do("tap PlayerHooks.ChangeCamer", "wait 0.1", "screen");
+        Assert.Contains("LapTimerCanvas(Clone)\n", screen);
+        Assert.Contains("TopCenterArea/MeterGoal [meter_goal]\n", screen);
+        string relay = screen.Substring(screen.IndexOf("cameras: RelayCameraController/RelayCam"), 40);
+        Assert.DoesNotContain("CameraSeat", screen);
+        DriveTo(phone, "Player", Body("Player").position.z + Host.CourseScenes.Lap / 4);
+        screen = phone.Screen();
+        Assert.Contains("cameras: RelayCameraController/RelayCam", screen);
+        Assert.DoesNotContain(relay, screen);
+
+        screen = phone.Do("tap PlayerHooks.ChangeCamer", "wait 0.1", "screen");
+        Assert.Contains("cameras: TrainCar(Clone)/Carobj1/CameraRail (0.0, 0.0, 0.0)\n", screen);
+        Assert.DoesNotContain("RelayCam", screen);
     }
 }
