@@ -57,6 +57,42 @@ namespace Host
             Huds(canvases);
             Track();
             Cameras(creating.StartPositionL);
+            Scenery();
+        }
+
+        /// <summary>
+        /// Background cars driving beside the track and sent back to their point at its end, and
+        /// the radar with the train's roll, heading and height.
+        /// </summary>
+        private static void Scenery()
+        {
+            NpcMove npcs = Add<NpcMove>(Obj("NpcCars"));
+            npcs.Counts = 2;
+            npcs.Speeds = new float[] { 0, 5, 8 };
+            npcs.NpcObj = new GameObject[3];
+            for (int i = 1; i <= 2; i++)
+            {
+                npcs.NpcObj[i] = Obj("NpcCar" + i, npcs.transform, new Vector3(8 + 4 * i, 2, 0));
+                npcs.NpcObj[i].tag = "Npc";
+                Body(npcs.NpcObj[i], 1000, new Vector3(2, 2, 4)).isKinematic = true;
+            }
+            GameObject back = Obj("NpcPoint", null, new Vector3(14, 3, 300));
+            BoxCollider gate = Add<BoxCollider>(back);
+            gate.isTrigger = true;
+            gate.size = new Vector3(12, 12, 1);
+            Add<NpcPoint>(back).point = Obj("NpcStart", null, new Vector3(14, 3, 0));
+
+            Canvas rader = Add<Canvas>(Obj("RaderCanvas"));
+            ShowRader show = Add<ShowRader>(rader.gameObject);
+            show.num = Texs("num", 10);
+            show.RaderCar = Obj("RaderCar", rader.transform);
+            show.RaderTarget2 = Obj("RaderTarget2", rader.transform);
+            show.RaderHeight = Obj("RaderHeight", rader.transform);
+            for (int i = 1; i <= 3; i++)
+            {
+                Image(show.RaderHeight.transform, "Num" + i, null);
+            }
+            Image(show.RaderHeight.transform, "Minus", Tex("minus"), false);
         }
 
         /// <summary>

@@ -13,7 +13,6 @@ public sealed class Phone
     private static readonly FieldInfo[] ConfigFields = typeof(Config).GetFields(BindingFlags.Public | BindingFlags.Static);
     private static readonly object[] ConfigStart = ConfigFields.Select(f => Copy(f.GetValue(null))).ToArray();
     private readonly StringWriter _out = new StringWriter();
-    private int _read;
 
     public Phone(string lang = "en_US.UTF-8")
     {
@@ -29,6 +28,8 @@ public sealed class Phone
     /// </summary>
     public void Restart()
     {
+        var banners = typeof(GoogleMobileAds.Common.BannerClient).GetField("_showing", BindingFlags.NonPublic | BindingFlags.Static);
+        ((System.Collections.IList)banners.GetValue(null)).Clear();
         for (int i = 0; i < ConfigFields.Length; i++)
         {
             ConfigFields[i].SetValue(null, Copy(ConfigStart[i]));
@@ -50,9 +51,8 @@ public sealed class Phone
         {
             _out.Write(Host.Program.Command(command));
         }
-        string all = _out.ToString();
-        string printed = all.Substring(_read);
-        _read = all.Length;
+        string printed = _out.ToString();
+        _out.GetStringBuilder().Clear();
         return printed;
     }
 
@@ -67,5 +67,32 @@ public sealed class Phone
     public string Screen()
     {
         return Do("screen");
+    }
+
+    /// <summary>
+    /// The body (Carobj1) of the train with that tag.
+    /// </summary>
+    public static Transform Body(string tag)
+    {
+        return GameObject.FindWithTag(tag).transform.FindChild("Carobj1");
+    }
+
+    /// <summary>
+    /// The speed as the game reads it from the body's velocity along the line.
+    /// </summary>
+    public static float Speed(string tag)
+    {
+        return Mathf.Round(Body(tag).GetComponent<Rigidbody>().velocity.z / 3 * 8);
+    }
+
+    /// <summary>
+    /// Runs the game until the train with that tag is past z.
+    /// </summary>
+    public void DriveTo(string tag, float z)
+    {
+        for (int i = 0; i < 400 && Body(tag).position.z < z; i++)
+        {
+            Do("wait 0.1");
+        }
     }
 }

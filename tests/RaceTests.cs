@@ -1,21 +1,10 @@
 using UnityEngine;
 using Xunit;
 
+using static Phone;
+
 public class RaceTests
 {
-    private static Transform Body(string tag)
-    {
-        return GameObject.FindWithTag(tag).transform.FindChild("Carobj1");
-    }
-
-    /// <summary>
-    /// The speed as the game reads it from the body's velocity along the line.
-    /// </summary>
-    private static float Speed(string tag)
-    {
-        return Mathf.Round(Body(tag).GetComponent<Rigidbody>().velocity.z / 3 * 8);
-    }
-
     [Fact]
     public void RaceStartsWithTheOpeningTheWaitAndTheCountdown()
     {
@@ -70,14 +59,6 @@ public class RaceTests
         Assert.Contains("RightControl [brake0]", phone.Do("tap PlayerHooks.HitTheBrakesUp", "screen"));
     }
 
-    private static void DriveTo(Phone phone, string tag, float z)
-    {
-        for (int i = 0; i < 400 && Body(tag).position.z < z; i++)
-        {
-            phone.Do("wait 0.1");
-        }
-    }
-
     [Fact]
     public void AutoModeHandsTheTrainToComPowerThatHoldsTheZonesBandLikeTheComputer()
     {
@@ -89,11 +70,11 @@ public class RaceTests
         Assert.True(power.GetComponent<ComPower>().enabled);
         Assert.False(power.GetComponent<Power>().enabled);
         phone.Do("tap PlayerHooks.Accelerator");
-        DriveTo(phone, "Player", 100);
+        phone.DriveTo("Player", 100);
         Assert.InRange(Speed("Player"), 78, 102);
         Assert.InRange(Speed("PlayerCom"), 78, 102);
-        DriveTo(phone, "Player", 160);
-        DriveTo(phone, "PlayerCom", 160);
+        phone.DriveTo("Player", 160);
+        phone.DriveTo("PlayerCom", 160);
         Assert.Equal(7, power.GetComponent<ComPower>().Modes);
         Assert.InRange(Speed("Player"), 118, 142);
         Assert.InRange(Speed("PlayerCom"), 118, 142);
@@ -131,7 +112,7 @@ public class RaceTests
         Assert.Contains("TopCenterArea/MeterGoal [meter_goal]\n", screen);
         string relay = screen.Substring(screen.IndexOf("cameras: RelayCameraController/RelayCam"), 40);
         Assert.DoesNotContain("CameraSeat", screen);
-        DriveTo(phone, "Player", Body("Player").position.z + Host.CourseScenes.Lap / 4);
+        phone.DriveTo("Player", Body("Player").position.z + Host.CourseScenes.Lap / 4);
         screen = phone.Screen();
         Assert.Contains("cameras: RelayCameraController/RelayCam", screen);
         Assert.DoesNotContain(relay, screen);

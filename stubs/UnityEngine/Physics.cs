@@ -253,18 +253,31 @@ namespace UnityEngine
             return body != null && !body.isKinematic && Joined(body) == null;
         }
 
+        /// <summary>
+        /// A collider's place in this step: its world box and the body that carries it.
+        /// </summary>
+        private sealed class Box
+        {
+            public BoxCollider collider;
+            public Rigidbody body;
+            public Transform root;
+            public Vector3 min, max;
+
+            public bool Free { get { return Physics.Free(body); } }
+        }
+
         private static void Contacts()
         {
-            List<BoxCollider> colliders = Colliders();
+            List<Box> boxes = Colliders().ConvertAll(c => new Box { collider = c, body = c.attachedRigidbody, root = c.transform.root, min = c.min, max = c.max });
             var now = new HashSet<(Collider, Collider)>();
-            for (int i = 0; i < colliders.Count; i++)
+            for (int i = 0; i < boxes.Count; i++)
             {
-                for (int j = i + 1; j < colliders.Count; j++)
+                for (int j = i + 1; j < boxes.Count; j++)
                 {
-                    BoxCollider a = colliders[i], b = colliders[j];
-                    Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-                    bool trigger = a.isTrigger || b.isTrigger;
-                    if (ra == null && rb == null || a.transform.root == b.transform.root)
+                    Box a = boxes[i], b = boxes[j];
+                    Rigidbody ra = a.body, rb = b.body;
+                    bool trigger = a.collider.isTrigger || b.collider.isTrigger;
+                    if (ra == null && rb == null || a.root == b.root)
                     {
                         continue;
                     }
@@ -273,28 +286,28 @@ namespace UnityEngine
                         continue;
                     }
                     Vector3 relative = (ra == null ? Vector3.zero : ra.velocity) - (rb == null ? Vector3.zero : rb.velocity);
-                    if (!trigger && (Free(ra) || Free(rb)))
+                    if (!trigger && (a.Free || b.Free))
                     {
-                        Separate(a, Free(ra) ? ra : null, b, Free(rb) ? rb : null);
+                        Separate(a, b);
                     }
                     if (!Overlap(a, b, trigger ? 0 : Touch))
                     {
                         continue;
                     }
-                    now.Add((a, b));
-                    if (_touching.Contains((a, b)))
+                    now.Add((a.collider, b.collider));
+                    if (_touching.Contains((a.collider, b.collider)))
                     {
                         continue;
                     }
                     if (trigger)
                     {
-                        a.gameObject.SendMessage("OnTriggerEnter", b);
-                        b.gameObject.SendMessage("OnTriggerEnter", a);
+                        a.collider.gameObject.SendMessage("OnTriggerEnter", b.collider);
+                        b.collider.gameObject.SendMessage("OnTriggerEnter", a.collider);
                     }
                     else
                     {
-                        a.gameObject.SendMessage("OnCollisionEnter", new Collision { relativeVelocity = relative, collider = b });
-                        b.gameObject.SendMessage("OnCollisionEnter", new Collision { relativeVelocity = -relative, collider = a });
+                        a.collider.gameObject.SendMessage("OnCollisionEnter", new Collision { relativeVelocity = relative, collider = b.collider });
+                        b.collider.gameObject.SendMessage("OnCollisionEnter", new Collision { relativeVelocity = -relative, collider = a.collider });
                     }
                 }
             }
@@ -302,12 +315,11 @@ namespace UnityEngine
             _touching.UnionWith(now);
         }
 
-        private static bool Overlap(BoxCollider a, BoxCollider b, float margin)
+        private static bool Overlap(Box a, Box b, float margin)
         {
-            Vector3 amin = a.min, amax = a.max, bmin = b.min, bmax = b.max;
             for (int axis = 0; axis < 3; axis++)
             {
-                if (Get(amax, axis) + margin <= Get(bmin, axis) || Get(bmax, axis) + margin <= Get(amin, axis))
+                if (Get(a.max, axis) + margin <= Get(b.min, axis) || Get(b.max, axis) + margin <= Get(a.min, axis))
                 {
                     return false;
                 }
@@ -317,9 +329,9 @@ namespace UnityEngine
 
         /// <summary>
         /// Pushes two overlapping solid boxes apart along the axis of least overlap, and takes
-        /// away their speed toward each other along it. A null body doesn't move.
+        /// away their speed toward each other along it. Only a free body moves.
         /// </summary>
-        private static void Separate(BoxCollider a, Rigidbody ra, BoxCollider b, Rigidbody rb)
+        private static void Separate(Box a, Box b)
         {
             if (!Overlap(a, b, 0))
             {
@@ -337,22 +349,27 @@ namespace UnityEngine
                     sign = up < down ? 1 : -1;
                 }
             }
+            Rigidbody ra = a.Free ? a.body : null, rb = b.Free ? b.body : null;
             float ia = ra == null ? 0 : 1 / ra.mass, ib = rb == null ? 0 : 1 / rb.mass;
             Vector3 n = With(Vector3.zero, axis, sign);
-            if (ra != null)
-            {
-                ra.transform.position = ra.transform.position + n * (depth * ia / (ia + ib));
-            }
-            if (rb != null)
-            {
-                rb.transform.position = rb.transform.position - n * (depth * ib / (ia + ib));
-            }
+            Move(a, n * (depth * ia / (ia + ib)));
+            Move(b, n * (-depth * ib / (ia + ib)));
             float closing = Vector3.Dot((ra == null ? Vector3.zero : ra.velocity) - (rb == null ? Vector3.zero : rb.velocity), n);
             if (closing < 0)
             {
                 float impulse = -closing / (ia + ib);
                 if (ra != null) ra.velocity = ra.velocity + n * (impulse * ia);
                 if (rb != null) rb.velocity = rb.velocity - n * (impulse * ib);
+            }
+        }
+
+        private static void Move(Box box, Vector3 by)
+        {
+            if (box.Free)
+            {
+                box.body.transform.position = box.body.transform.position + by;
+                box.min = box.min + by;
+                box.max = box.max + by;
             }
         }
     }
