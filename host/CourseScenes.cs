@@ -1,7 +1,8 @@
-// Stands in for the editor's scene and prefab files of the course scenes 4 to 15 (one player and
-// VR): one layout for all twelve, with only the objects, names, tags, components and field values
-// that the scripts look up, and blank named placeholder textures. Two lines run along +z, the
-// course's two laps laid end to end on each, on ground that the game-over ray sees.
+// Stands in for the editor's scene and prefab files of the course scenes: 4 to 15 for one player
+// and VR, and CourseA1 to CourseF2 for two players. One layout for all, with only the objects,
+// names, tags, components and field values that the scripts look up, and blank named placeholder
+// textures. Two lines run along +z, the course's two laps laid end to end on each, on ground that
+// the game-over ray sees.
 using UnityEngine;
 using UnityEngine.StandIn;
 using UnityEngine.UI;
@@ -23,7 +24,41 @@ namespace Host
             for (int course = 1; course <= 12; course++)
             {
                 Engine.AddScene(course + 3, "Race" + course, Course);
+                Engine.AddScene(course + 15, "Course" + (char)('A' + (course - 1) / 2) + (2 - course % 2), TwoPlayerCourse);
             }
+        }
+
+        /// <summary>
+        /// The same layout with the two networked cars in the scene: HostCar on the left line
+        /// and ClientCar on the right.
+        /// </summary>
+        private static void TwoPlayerCourse()
+        {
+            Course();
+            Car("HostCar", -Line);
+            Car("ClientCar", Line);
+        }
+
+        /// <summary>
+        /// A networked car: its body and collider on the car object itself, locked until the
+        /// countdown, with Power, the ray's start, an inactive audio listener, the rail camera and
+        /// the engine sound.
+        /// </summary>
+        private static void Car(string name, float x)
+        {
+            GameObject car = Obj(name, null, new Vector3(x, 0, 0));
+            Rigidbody body = Body(car, 100000, new Vector3(2, 2, 6));
+            body.drag = 0.25f;
+            body.isKinematic = true;
+            GameObject power = Obj("Power", car.transform);
+            Add<Power>(power);
+            Joint(power, body);
+            Obj("RaycashD51s", car.transform, new Vector3(0, 0.5f, 0));
+            Obj("AudioListener", car.transform).SetActive(false);
+            Cam("CameraRail", car.transform, false).transform.localPosition = new Vector3(0, 4, -10);
+            GameObject sound = Obj("EngineSound", car.transform);
+            sound.tag = "EngineSound";
+            Add<AudioSource>(sound);
         }
 
         private static void Course()
@@ -310,7 +345,7 @@ namespace Host
             GameObject ground = Obj("Ground", track, new Vector3(0, -0.5f, Lap));
             ground.layer = Ground;
             BoxCollider floor = Add<BoxCollider>(ground);
-            floor.size = new Vector3(4 * Line, 1, 2 * Lap + 200);
+            floor.size = new Vector3(4 * Line, 1, 40 * Lap);
             for (int lap = 0; lap < 2; lap++)
             {
                 float start = lap * Lap;

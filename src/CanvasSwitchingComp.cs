@@ -241,16 +241,16 @@ public class CanvasSwitchingComp : MonoBehaviour
     }
     else
     {
+      // Both cars are kept, so that UnLockTrain can unlock either rail; the rail camera is this
+      // phone's car's.
+      _player       = GameObject.Find ( "HostCar" ).gameObject ;
+      _playerCom    = GameObject.Find ( "ClientCar" ).gameObject ;
       if ( Config.railNumOfBluetooth == 1 )
       {
-        // Multi mode sets only one of _player or _playerCom, so UnLockTrain can use only that one
-        // here.
-        _player     = GameObject.Find ( "HostCar" ).gameObject ;
         _camRail    = _player.transform.FindChild ( "CameraRail" ).gameObject ;
       }
       else
       {
-        _playerCom    = GameObject.Find ( "ClientCar" ).gameObject ;
         _camRail      = _playerCom.transform.FindChild ( "CameraRail" ).gameObject ;
 
       }
