@@ -1,6 +1,7 @@
 // The start: does the engine's part. It registers the scene builders, loads scene 0, then reads
 // commands from standard input, one a line, until `quit` or the end of input.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
@@ -115,7 +116,7 @@ namespace Host
                 foreach (MonoBehaviour hooks in go.GetComponents<MonoBehaviour>())
                 {
                     MethodInfo method = hooks.GetType().Name == parts[0] ? hooks.GetType().GetMethod(parts[1]) : null;
-                    if (method != null && method.GetParameters().Length == (number == null ? 0 : 1))
+                    if (method != null && method.GetParameters().Length == (number == null ? 0 : 1) && Shown(go.transform, button, number))
                     {
                         try
                         {
@@ -131,6 +132,34 @@ namespace Host
                 }
             }
             return "No button " + button + (number == null ? "" : " " + number) + " is shown.\n";
+        }
+
+        /// <summary>
+        /// The buttons that the scripts show and hide, by the object on their canvas.
+        /// </summary>
+        private static readonly Dictionary<string, string> Buttons = new Dictionary<string, string>
+        {
+            ["CourseHooks.SelectCourse"] = "CourseList/Course{0}",
+            ["CourseHooks.SelectNextPage"] = "Right",
+            ["CourseHooks.SelectBeforePage"] = "Left",
+            ["PlayerHooks.Accelerator"] = "LeftControl",
+            ["PlayerHooks.AcceleratorUp"] = "LeftControl",
+            ["PlayerHooks.HitTheBrakes"] = "RightControl",
+            ["PlayerHooks.HitTheBrakesUp"] = "RightControl",
+            ["PlayerHooks.ChangeAutoMode"] = "RightArea/Auto",
+            ["PlayerHooks.ChangeCamer"] = "RightArea/Camera",
+            ["PlayerHooks.DisConnection"] = "RightArea/DisConnection",
+            ["PlayerHooks.MoveMenu"] = "Vr",
+        };
+
+        private static bool Shown(Transform canvas, string button, string number)
+        {
+            if (!Buttons.TryGetValue(button, out string path))
+            {
+                return true;
+            }
+            Transform found = canvas.FindChild(string.Format(path, number));
+            return found != null && found.gameObject.activeInHierarchy;
         }
 
         /// <summary>

@@ -47,6 +47,8 @@ public class MenuTests
         Assert.DoesNotContain("CourseCanvas(Clone)/Left", screen);
         Assert.Contains("CourseCanvas(Clone)/Right\n", screen);
         Assert.Contains("Page/Page1 [page_on]\nCourseCanvas(Clone)/Page/Page2 [page_off]", screen);
+        Assert.Equal("No button CourseHooks.SelectBeforePage is shown.\n", phone.Do("tap CourseHooks.SelectBeforePage"));
+        Assert.Equal("No button CourseHooks.SelectCourse 2 is shown.\n", phone.Do("tap CourseHooks.SelectCourse 2"));
 
         phone.Do("tap CourseHooks.SelectNextPage", "tap CourseHooks.SelectNextPage", "wait 0.8");
         screen = phone.Screen();
@@ -57,6 +59,7 @@ public class MenuTests
         Assert.Contains("CourseCanvas(Clone)/Left\n", screen);
         Assert.DoesNotContain("CourseCanvas(Clone)/Right", screen);
         Assert.Contains("Page/Page3 [page_on]", screen);
+        Assert.Equal("No button CourseHooks.SelectNextPage is shown.\n", phone.Do("tap CourseHooks.SelectNextPage"));
 
         phone.Do("tap BackTopHooks.Back", "wait 0.1");
         Assert.Contains("TopCanvas(Clone)", phone.Screen());
@@ -73,14 +76,14 @@ public class MenuTests
         PlayerPrefsX.SetIntArray("BestTime", best);
         PlayerPrefsX.SetBoolArray("WinLose", won);
         phone.Restart();
-        phone.Do("tap TopHooks.SelectMenu 1", "wait 0.1", "tap CourseHooks.SelectNextPage", "tap CourseHooks.SelectCourse 2");
+        phone.Do("tap TopHooks.SelectMenu 1", "wait 1", "tap CourseHooks.SelectNextPage", "wait 1", "tap CourseHooks.SelectCourse 2");
         string screen = phone.Screen();
         Assert.Contains("Center/CourseView/Course [course6]\n", screen);
         Assert.Contains("CourseName \"The sanctuary of the Renaissance.\"\nGameModeCanvas(Clone)/Center/CourseNameBg/LevNum [lv3]\nGameModeCanvas(Clone)/Center/CourseNameBg/Crown [crown]", screen);
         Assert.Contains("Best/Time1 [num5]\nGameModeCanvas(Clone)/Center/Best/Time2 [num4]\nGameModeCanvas(Clone)/Center/Best/Time3 [num3]\nGameModeCanvas(Clone)/Center/Best/Time4 [num0]\nGameModeCanvas(Clone)/Center/Best/Time5 [num2]", screen);
         Assert.Contains("BackMenuCanvas(Clone)\n", screen);
         Assert.DoesNotContain("BackTopCanvas", screen);
-        Assert.DoesNotContain("Crown", phone.Do("tap BackMenuHooks.Back", "wait 0.1", "tap CourseHooks.SelectCourse 1", "screen"));
+        Assert.DoesNotContain("Crown", phone.Do("tap BackMenuHooks.Back", "wait 1", "tap CourseHooks.SelectCourse 1", "screen"));
 
         phone.Do("tap GameModeHooks.SelectMultiPeer", "wait 0.1");
         Assert.Contains("MultiPeerMenuCanvas(Clone)", phone.Screen());
@@ -91,7 +94,7 @@ public class MenuTests
     public void TrainSelectTurnsOnTheChosenTrainsEffect()
     {
         var phone = new Phone();
-        phone.Do("tap TopHooks.SelectMenu 1", "wait 0.1", "tap CourseHooks.SelectCourse 1", "tap GameModeHooks.SelectTrain");
+        phone.Do("tap TopHooks.SelectMenu 1", "wait 1", "tap CourseHooks.SelectCourse 1", "tap GameModeHooks.SelectTrain");
         string screen = phone.Screen();
         Assert.Contains("TrainSelectCanvas(Clone)\ncameras: TrainSouko2/CameraWork (0.0, 0.0, 0.0)\n", screen);
         Assert.DoesNotContain("GameModeCanvas", screen);
@@ -121,7 +124,7 @@ public class MenuTests
             Assert.Contains("LoadCanvas(Clone)\n", phone.Do("tap " + tap, "screen"));
             Assert.DoesNotContain("LoadCanvas", phone.Do("wait 0.1", "screen"));
         }
-        phone.Do("tap CourseHooks.SelectCourse 1");
+        phone.Do("wait 1", "tap CourseHooks.SelectCourse 1");
         Assert.Contains("LoadCanvas(Clone)\n", phone.Do("tap GameModeHooks.SelectMultiPeer", "screen"));
         Assert.Contains("LoadCanvas(Clone)\n", phone.Do("wait 0.1", "tap BackMenuHooks.Back", "screen"));
         Assert.Contains("CourseCanvas(Clone)\n", phone.Do("wait 0.1", "screen"));

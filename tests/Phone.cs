@@ -34,7 +34,9 @@ public sealed class Phone
         {
             ConfigFields[i].SetValue(null, Copy(ConfigStart[i]));
         }
+        LostPolygon.AndroidBluetoothMultiplayer.AndroidBluetoothMultiplayer.Stop();
         Host.Program.Start();
+        _out.GetStringBuilder().Clear();
     }
 
     private static object Copy(object value)
@@ -61,7 +63,16 @@ public sealed class Phone
     /// </summary>
     public void Race(int course = 1, string mode = "SelectOne")
     {
-        Do("tap TopHooks.SelectMenu 1", "wait 0.1", "tap CourseHooks.SelectCourse " + course, "tap GameModeHooks." + mode, "wait 0.04");
+        Do("tap TopHooks.SelectMenu 1", "wait 1", "tap CourseHooks.SelectCourse " + course, "tap GameModeHooks." + mode, "wait 0.04");
+    }
+
+    /// <summary>
+    /// From the title through the Bluetooth menu of the course to the two-player race scene, as
+    /// the host (SelectHost) or a client (SelectJoinHost).
+    /// </summary>
+    public string TwoPlayer(int course, string mode)
+    {
+        return Do("tap TopHooks.SelectMenu 1", "wait 1", "tap CourseHooks.SelectCourse " + course, "tap GameModeHooks.SelectMultiPeer", "wait 0.1", "tap MultiPeerMenuHooks." + mode, "wait 0.04");
     }
 
     public string Screen()
@@ -90,7 +101,15 @@ public sealed class Phone
     /// </summary>
     public void DriveTo(string tag, float z)
     {
-        for (int i = 0; i < 400 && Body(tag).position.z < z; i++)
+        RunUntil(() => Body(tag).position.z >= z);
+    }
+
+    /// <summary>
+    /// Runs the game until done, 40 seconds at most.
+    /// </summary>
+    public void RunUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 400 && !done(); i++)
         {
             Do("wait 0.1");
         }

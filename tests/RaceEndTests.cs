@@ -73,7 +73,7 @@ public class RaceEndTests
         Assert.Contains("CourseTime/Time1 [num" + digits[1] + "]\nGameGoalCanvas(Clone)/CenterArea/Result/CourseTime/Time2 [num" + digits[2] + "]\nGameGoalCanvas(Clone)/CenterArea/Result/CourseTime/Time3 [num" + digits[3] + "]", screen);
         Assert.Contains("RetryCanvas(Clone)\n", screen);
 
-        screen = phone.Do("tap RetryHooks.Menu", "wait 0.1", "tap CourseHooks.SelectCourse 2", "screen");
+        screen = phone.Do("tap RetryHooks.Menu", "wait 1", "tap CourseHooks.SelectCourse 2", "screen");
         Assert.Contains("Crown [crown]\n", screen);
         Assert.Contains("Best/Time1 [num" + digits[1] + "]\nGameModeCanvas(Clone)/Center/Best/Time2 [num" + digits[2] + "]", screen);
         phone.Restart();
