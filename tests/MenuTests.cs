@@ -113,6 +113,11 @@ public class MenuTests
         Assert.Contains("GameModeCanvas(Clone)\n", screen);
         Assert.Contains("BackMenuCanvas(Clone)\ncameras: TrainSouko1/CameraWork (0.0, 0.0, 0.0)\n", screen);
         Assert.DoesNotContain("TrainSelectCanvas", screen);
+
+        phone.Do("tap GameModeHooks.SelectTrain", "tap TrainSelectHooks.SelectTrainDl", "tap TrainSelectHooks.SelectOk", "tap GameModeHooks.SelectOne", "wait 0.06");
+        Assert.Equal("TrainDl(Clone)", GameObject.FindWithTag("Player").name);
+        phone.Do("wait 9.5", "push -30 0 0", "wait 2.5");
+        Assert.NotNull(GameObject.Find("TrainDlCrash(Clone)"));
     }
 
     [Fact]

@@ -31,11 +31,6 @@ namespace UnityEngine
         {
             return gameObject.GetComponent<T>();
         }
-
-        public void SendMessage(string methodName)
-        {
-            gameObject.SendMessage(methodName, null);
-        }
     }
 
     public class Behaviour : Component

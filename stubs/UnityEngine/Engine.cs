@@ -102,8 +102,6 @@ namespace UnityEngine.StandIn
             _pendingScene = scene;
         }
 
-        internal static (int index, string name) ActiveScene { get; private set; }
-
         private static void LoadPendingScene()
         {
             if (_pendingScene == null)
@@ -127,7 +125,6 @@ namespace UnityEngine.StandIn
             FlushDestroys();
             Physics.Clear();
             levelFrame = 0;
-            ActiveScene = (scene.index, scene.name);
             int first = _objects.Count;
             _building++;
             try
@@ -355,11 +352,6 @@ namespace UnityEngine.StandIn
                 Console.Error.WriteLine(e.InnerException);
                 return null;
             }
-        }
-
-        internal static void Send(Behaviour target, string name, object arg)
-        {
-            Call(target, name, arg);
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator body)

@@ -17,10 +17,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, typeof(Transform))
         {
         }
@@ -139,7 +135,7 @@ namespace UnityEngine
             {
                 if (component is Behaviour behaviour)
                 {
-                    Engine.Send(behaviour, methodName, value);
+                    Engine.Call(behaviour, methodName, value);
                 }
             }
         }

@@ -235,8 +235,6 @@ namespace UnityEngine
     {
         public static float Abs(float f) { return Math.Abs(f); }
         public static int Abs(int i) { return Math.Abs(i); }
-        public static float Min(float a, float b) { return Math.Min(a, b); }
-        public static float Max(float a, float b) { return Math.Max(a, b); }
 
         /// <summary>
         /// Halves go to the even number, as in the engine.

@@ -48,11 +48,6 @@ namespace UnityEngine
             return base.GetHashCode();
         }
 
-        public override string ToString()
-        {
-            return name;
-        }
-
         private static bool IsNull(Object o)
         {
             return ReferenceEquals(o, null) || o.destroyed;
@@ -80,12 +75,6 @@ namespace UnityEngine
             }
             Engine.Added(copy);
             return map[original];
-        }
-
-        public static Object Instantiate(Object original)
-        {
-            Transform t = original is Component c ? c.transform : ((GameObject)original).transform;
-            return Instantiate(original, t.position, t.rotation);
         }
 
         private static GameObject CopyTree(GameObject source, Transform parent, Dictionary<Object, Object> map)

@@ -92,14 +92,10 @@ namespace UnityEngine
     {
         public Vector3 relativeVelocity;
         public Collider collider;
-
-        public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
     }
 
     public struct RaycastHit
     {
-        public Vector3 point;
         public float distance;
         public Collider collider;
     }
@@ -148,7 +144,7 @@ namespace UnityEngine
                 }
                 if (near <= far && near < hitInfo.distance)
                 {
-                    hitInfo = new RaycastHit { point = origin + d * near, distance = near, collider = box };
+                    hitInfo = new RaycastHit { distance = near, collider = box };
                 }
             }
             return hitInfo.collider != null;

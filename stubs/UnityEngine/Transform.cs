@@ -92,11 +92,6 @@ namespace UnityEngine
             return current;
         }
 
-        public Transform Find(string path)
-        {
-            return FindChild(path);
-        }
-
         public Vector3 position
         {
             get { return _parent == null ? localPosition : _parent.position + _parent.rotation * localPosition; }
