@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine.StandIn
 {
@@ -113,11 +112,12 @@ namespace UnityEngine.StandIn
             var scene = _scenes.Find(s => wanted is int i ? s.index == i : s.name == (string)wanted);
             if (scene.build == null)
             {
-                throw new ArgumentException("No scene " + wanted);
+                Console.Error.WriteLine("Scene '" + wanted + "' couldn't be loaded: it is not in the build.");
+                return;
             }
             foreach (GameObject go in _objects.ToArray())
             {
-                if (go.transform.parent == null && !go.transform.root.gameObject.keptOnLoad)
+                if (go.transform.parent == null && !go.keptOnLoad)
                 {
                     Destroy(go);
                 }
@@ -193,16 +193,21 @@ namespace UnityEngine.StandIn
             {
                 if (component is Behaviour b)
                 {
-                    if (!b.awoken)
-                    {
-                        b.awoken = true;
-                        Call(b, "Awake", null);
-                    }
-                    if (enable && b.enabled)
-                    {
-                        Call(b, "OnEnable", null);
-                    }
+                    Awaken(b, enable);
                 }
+            }
+        }
+
+        private static void Awaken(Behaviour b, bool enable)
+        {
+            if (!b.awoken)
+            {
+                b.awoken = true;
+                Call(b, "Awake", null);
+            }
+            if (enable && b.enabled)
+            {
+                Call(b, "OnEnable", null);
             }
         }
 
@@ -221,12 +226,7 @@ namespace UnityEngine.StandIn
         {
             if (component is Behaviour b && InScene(b.gameObject) && b.gameObject.activeInHierarchy)
             {
-                b.awoken = true;
-                Call(b, "Awake", null);
-                if (b.enabled)
-                {
-                    Call(b, "OnEnable", null);
-                }
+                Awaken(b, true);
             }
         }
 
@@ -362,28 +362,26 @@ namespace UnityEngine.StandIn
         }
 
         /// <summary>
-        /// Runs a coroutine to its next yield; false once it has ended.
+        /// Runs a coroutine to its next yield, and keeps it until then if it hasn't ended.
         /// </summary>
-        private static bool Advance(Routine routine)
+        private static void Advance(Routine routine)
         {
             _routines.Remove(routine);
-            bool more;
             try
             {
-                more = routine.body.MoveNext();
+                if (!routine.body.MoveNext())
+                {
+                    return;
+                }
             }
             catch (Exception e)
             {
                 Console.Error.WriteLine(e);
-                return false;
+                return;
             }
-            if (more)
-            {
-                var wait = routine.body.Current as WaitForSeconds;
-                routine.dueFrame = frame + (wait == null ? 1 : Math.Max(1, (long)Math.Round(wait.seconds / FrameTime)));
-                _routines.Add(routine);
-            }
-            return more;
+            var wait = routine.body.Current as WaitForSeconds;
+            routine.dueFrame = frame + (wait == null ? 1 : Math.Max(1, (long)Math.Round(wait.seconds / FrameTime)));
+            _routines.Add(routine);
         }
 
         private static void RunRoutines()

@@ -56,6 +56,7 @@ namespace UnityEngine
     public sealed class FixedJoint : Component
     {
         public Rigidbody connectedBody;
+        internal Vector3? offset;
     }
 
     public class Collider : Component
@@ -235,13 +236,34 @@ namespace UnityEngine
             }
             foreach (Rigidbody body in bodies)
             {
-                Rigidbody to = Joined(body);
-                if (to != null)
+                FixedJoint joint = body.GetComponent<FixedJoint>();
+                if (joint != null && joint.connectedBody != null)
                 {
-                    body.velocity = to.velocity;
+                    Follow(body.transform, joint);
+                    body.velocity = joint.connectedBody.velocity;
                 }
             }
             Contacts();
+        }
+
+        /// <summary>
+        /// A joined body that isn't under the body it is joined to keeps its first offset from it.
+        /// </summary>
+        private static void Follow(Transform joined, FixedJoint joint)
+        {
+            Transform to = joint.connectedBody.transform;
+            for (Transform t = joined.parent; t != null; t = t.parent)
+            {
+                if (t == to)
+                {
+                    return;
+                }
+            }
+            if (joint.offset == null)
+            {
+                joint.offset = joined.position - to.position;
+            }
+            joined.position = to.position + joint.offset.Value;
         }
 
         private static bool Free(Rigidbody body)
