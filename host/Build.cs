@@ -21,7 +21,7 @@ namespace Host
                 Transform found = parent == null ? null : parent.FindChild(name);
                 if (found == null)
                 {
-                    go = new GameObject(name, name.StartsWith("Rader") ? typeof(RectTransform) : typeof(Transform));
+                    go = new GameObject(name);
                     go.transform.SetParent(parent, false);
                 }
                 else

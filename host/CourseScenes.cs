@@ -120,8 +120,10 @@ namespace Host
             Canvas rader = Add<Canvas>(Obj("RaderCanvas"));
             ShowRader show = Add<ShowRader>(rader.gameObject);
             show.num = Texs("num", 10);
-            show.RaderCar = Obj("RaderCar", rader.transform);
-            show.RaderTarget2 = Obj("RaderTarget2", rader.transform);
+            show.RaderCar = new GameObject("RaderCar", typeof(RectTransform));
+            show.RaderTarget2 = new GameObject("RaderTarget2", typeof(RectTransform));
+            show.RaderCar.transform.SetParent(rader.transform, false);
+            show.RaderTarget2.transform.SetParent(rader.transform, false);
             show.RaderHeight = Obj("RaderHeight", rader.transform);
             for (int i = 1; i <= 3; i++)
             {
