@@ -148,6 +148,7 @@ namespace Host
             ["PlayerHooks.ChangeAutoMode"] = "RightArea/Auto",
             ["PlayerHooks.ChangeCamer"] = "RightArea/Camera",
             ["PlayerHooks.DisConnection"] = "RightArea/DisConnection",
+            ["PlayerHooks.ShowRetryMenu"] = "RightArea/Exit",
             ["PlayerHooks.MoveMenu"] = "Vr",
         };
 

@@ -105,18 +105,14 @@ public class TwoPlayerTests
     }
 
     [Fact]
-    public void RetryReloadsTheOnlineSceneAndDisconnectGoesBackToTheBluetoothMenu()
+    public void DisconnectGoesBackToTheBluetoothMenu()
     {
         var phone = new Phone();
         phone.TwoPlayer(3, "SelectHost");
-        phone.Do("peer", "wait 9.5", "tap PlayerHooks.ShowRetryMenu", "wait 0.1");
-        Assert.Contains(": destroyed", phone.Do("tap RetryHooks.Retry"));
-        string screen = phone.Do("wait 0.1", "screen");
-        Assert.Contains("cameras: HostCar/CameraRail", screen);
-        Assert.Contains("StartCountDownCanvas(Clone)/Wait", screen);
-
         AndroidBluetooth helper = AndroidBluetooth.singleton;
-        string printed = phone.Do("wait 7", "tap PlayerHooks.DisConnection");
+        phone.Do("peer", "wait 9.5");
+        Assert.Equal("No button PlayerHooks.ShowRetryMenu is shown.\n", phone.Do("tap PlayerHooks.ShowRetryMenu"));
+        string printed = phone.Do("tap PlayerHooks.DisConnection");
         Assert.Contains(": destroyed", printed);
         Assert.Contains("Bluetooth: stopped", printed);
         Assert.False(Config.isReady);
