@@ -41,11 +41,6 @@ namespace Host
             return go;
         }
 
-        public static T Add<T>(GameObject go) where T : Component
-        {
-            return go.AddComponent<T>();
-        }
-
         public static Texture2D Tex(string name)
         {
             return new Texture2D(1, 1) { name = name };
@@ -76,7 +71,7 @@ namespace Host
         {
             GameObject go = Obj(path, parent);
             go.SetActive(active);
-            RawImage image = Add<RawImage>(go);
+            RawImage image = go.AddComponent<RawImage>();
             image.texture = texture;
             return image;
         }
@@ -85,29 +80,25 @@ namespace Host
         {
             GameObject go = Obj(path, parent);
             go.SetActive(active);
-            return Add<Text>(go);
+            return go.AddComponent<Text>();
         }
 
         /// <summary>
-        /// A canvas prefab with its hooks component; fill its children, then call Done.
+        /// A canvas prefab with its hooks component; fill its children, then pass it to
+        /// Engine.Prefab.
         /// </summary>
         public static Canvas Canvas<THooks>(string name) where THooks : Component
         {
             GameObject go = new GameObject(name);
-            Add<THooks>(go);
-            return Add<Canvas>(go);
-        }
-
-        public static T Done<T>(T prefab) where T : UnityEngine.Object
-        {
-            return Engine.Prefab(prefab);
+            go.AddComponent<THooks>();
+            return go.AddComponent<Canvas>();
         }
 
         public static Camera Cam(string path, Transform parent, bool active)
         {
             GameObject go = Obj(path, parent);
             go.SetActive(active);
-            return Add<Camera>(go);
+            return go.AddComponent<Camera>();
         }
 
         /// <summary>
@@ -117,17 +108,17 @@ namespace Host
         {
             GameObject go = Obj("GameController");
             go.tag = "GameController";
-            StartGame startGame = Add<StartGame>(go);
+            StartGame startGame = go.AddComponent<StartGame>();
             startGame.sceneId = sceneId;
-            Add<Setting>(go);
-            Add<UserData>(go);
+            go.AddComponent<Setting>();
+            go.AddComponent<UserData>();
             return startGame;
         }
 
         public static void LoadingScene()
         {
-            LoadingScene loading = Add<LoadingScene>(Obj("LoadingScene"));
-            loading.loadDetails = new LoadDetails { prefab = Done(Canvas<LoadHooks>("LoadCanvas")) };
+            LoadingScene loading = Obj("LoadingScene").AddComponent<LoadingScene>();
+            loading.loadDetails = new LoadDetails { prefab = Engine.Prefab(Canvas<LoadHooks>("LoadCanvas")) };
         }
     }
 }

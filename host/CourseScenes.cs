@@ -51,31 +51,31 @@ namespace Host
             body.drag = 0.25f;
             body.isKinematic = true;
             GameObject power = Obj("Power", car.transform);
-            Add<Power>(power);
+            power.AddComponent<Power>();
             Joint(power, body);
             Obj("RaycashD51s", car.transform, new Vector3(0, 0.5f, 0));
             Obj("AudioListener", car.transform).SetActive(false);
             Cam("CameraRail", car.transform, false).transform.localPosition = new Vector3(0, 4, -10);
             GameObject sound = Obj("EngineSound", car.transform);
             sound.tag = "EngineSound";
-            Add<AudioSource>(sound);
+            sound.AddComponent<AudioSource>();
         }
 
         private static void Course()
         {
             GameController(Config.sceneType.Game);
             LoadingScene();
-            Add<AdMob>(Obj("Ad")).adUnitId = "race-banner";
+            Obj("Ad").AddComponent<AdMob>().adUnitId = "race-banner";
 
             GameObject controller = Obj("PlayController");
             controller.tag = "PlayController";
-            Add<PlayControllOfAndroid>(controller);
-            TrainCarCreatingComp creating = Add<TrainCarCreatingComp>(controller);
-            CanvasSwitchingComp canvases = Add<CanvasSwitchingComp>(controller);
-            GameOverComp gameOver = Add<GameOverComp>(controller);
-            Add<GameGoalComp>(controller);
-            Add<TrainCarRunComp>(controller);
-            Add<ReStartComp>(controller);
+            controller.AddComponent<PlayControllOfAndroid>();
+            TrainCarCreatingComp creating = controller.AddComponent<TrainCarCreatingComp>();
+            CanvasSwitchingComp canvases = controller.AddComponent<CanvasSwitchingComp>();
+            GameOverComp gameOver = controller.AddComponent<GameOverComp>();
+            controller.AddComponent<GameGoalComp>();
+            controller.AddComponent<TrainCarRunComp>();
+            controller.AddComponent<ReStartComp>();
 
             creating.StartPositionL = Obj("StartPositionL", null, new Vector3(-Line, 0, 0));
             creating.StartPositionR = Obj("StartPositionR", null, new Vector3(Line, 0, 0));
@@ -87,7 +87,7 @@ namespace Host
             gameOver.trainCrash = CrashTrain("TrainCarCrash");
             gameOver.trainDlCrash = CrashTrain("TrainDlCrash");
             gameOver.cameraCrash = Cam("CameraCrash", null, false).gameObject;
-            Add<TsuibiCamera>(gameOver.cameraCrash);
+            gameOver.cameraCrash.AddComponent<TsuibiCamera>();
 
             Huds(canvases);
             Track();
@@ -101,7 +101,7 @@ namespace Host
         /// </summary>
         private static void Scenery()
         {
-            NpcMove npcs = Add<NpcMove>(Obj("NpcCars"));
+            NpcMove npcs = Obj("NpcCars").AddComponent<NpcMove>();
             npcs.Counts = 2;
             npcs.Speeds = new float[] { 0, 5, 8 };
             npcs.NpcObj = new GameObject[3];
@@ -112,13 +112,13 @@ namespace Host
                 Body(npcs.NpcObj[i], 1000, new Vector3(2, 2, 4)).isKinematic = true;
             }
             GameObject back = Obj("NpcPoint", null, new Vector3(14, 3, 300));
-            BoxCollider gate = Add<BoxCollider>(back);
+            BoxCollider gate = back.AddComponent<BoxCollider>();
             gate.isTrigger = true;
             gate.size = new Vector3(12, 12, 1);
-            Add<NpcPoint>(back).point = Obj("NpcStart", null, new Vector3(14, 3, 0));
+            back.AddComponent<NpcPoint>().point = Obj("NpcStart", null, new Vector3(14, 3, 0));
 
-            Canvas rader = Add<Canvas>(Obj("RaderCanvas"));
-            ShowRader show = Add<ShowRader>(rader.gameObject);
+            Canvas rader = Obj("RaderCanvas").AddComponent<Canvas>();
+            ShowRader show = rader.gameObject.AddComponent<ShowRader>();
             show.num = Texs("num", 10);
             show.RaderCar = new GameObject("RaderCar", typeof(RectTransform));
             show.RaderTarget2 = new GameObject("RaderTarget2", typeof(RectTransform));
@@ -147,18 +147,18 @@ namespace Host
             Rigidbody bodyRb = Body(body, 100000, new Vector3(2, 2, 6));
             bodyRb.drag = 0.25f;
             bodyRb.isKinematic = true;
-            Add<ImpactTrain>(body);
-            Add<Renderer>(body).materials = Materials("body", 15);
+            body.AddComponent<ImpactTrain>();
+            body.AddComponent<Renderer>().materials = Materials("body", 15);
             if (type == Config.trainType.Car)
             {
-                Add<Renderer>(Obj("Carobj4", body.transform)).materials = Materials("roof", 3);
+                Obj("Carobj4", body.transform).AddComponent<Renderer>().materials = Materials("roof", 3);
             }
 
             GameObject meter = Obj("Meter", body.transform);
             SujiApp speed = Digits(meter.transform, "SpeedArea");
             if (player)
             {
-                Add<Canvas>(meter);
+                meter.AddComponent<Canvas>();
                 for (int i = 1; i <= 6; i++)
                 {
                     Image(meter.transform, "TimeArea/Time" + i, null);
@@ -168,8 +168,8 @@ namespace Host
 
             GameObject power = Obj("Power", body.transform);
             power.tag = "POWER";
-            Add<Power>(power).enabled = player;
-            ComPower com = Add<ComPower>(power);
+            power.AddComponent<Power>().enabled = player;
+            ComPower com = power.AddComponent<ComPower>();
             com.MyObjects = body;
             com.SPObject = speed.gameObject;
             com.enabled = !player;
@@ -177,30 +177,30 @@ namespace Host
 
             GameObject antei = Obj("Antei", body.transform);
             antei.tag = "antei";
-            Add<VarancePower>(antei).trainId = type;
+            antei.AddComponent<VarancePower>().trainId = type;
             Joint(antei, bodyRb);
 
             Obj("RaycashD51s", body.transform, new Vector3(0, 0.5f, 0));
             Cam("CameraRail", body.transform, false).transform.localPosition = new Vector3(0, 4, -10);
             Camera seat = Cam("CameraSeat", body.transform, false);
             seat.transform.localPosition = new Vector3(0, 2, 2);
-            Add<Gyro>(seat.gameObject).enabled = false;
+            seat.gameObject.AddComponent<Gyro>().enabled = false;
             Cam("Vr", body.transform, false);
             GameObject sound = Obj("EngineSound", body.transform);
-            Add<AudioSource>(sound);
+            sound.AddComponent<AudioSource>();
             if (player)
             {
                 sound.tag = "EngineSound";
             }
-            return Done(root);
+            return Engine.Prefab(root);
         }
 
         private static Rigidbody Body(GameObject go, float mass, Vector3 size)
         {
-            BoxCollider box = Add<BoxCollider>(go);
+            BoxCollider box = go.AddComponent<BoxCollider>();
             box.center = new Vector3(0, size.y / 2, 0);
             box.size = size;
-            Rigidbody rb = Add<Rigidbody>(go);
+            Rigidbody rb = go.AddComponent<Rigidbody>();
             rb.mass = mass;
             return rb;
         }
@@ -208,7 +208,7 @@ namespace Host
         private static void Joint(GameObject go, Rigidbody to)
         {
             Body(go, 1, new Vector3(1, 1, 1)).transform.localPosition = new Vector3(0, 0.5f, 0);
-            Add<FixedJoint>(go).connectedBody = to;
+            go.AddComponent<FixedJoint>().connectedBody = to;
         }
 
         private static Material[] Materials(string prefix, int count)
@@ -227,7 +227,7 @@ namespace Host
         private static SujiApp Digits(Transform parent, string path)
         {
             GameObject area = Obj(path, parent);
-            SujiApp suji = Add<SujiApp>(area);
+            SujiApp suji = area.AddComponent<SujiApp>();
             Texture2D[] num = Texs("num", 10);
             suji.guiTime0 = num[0]; suji.guiTime1 = num[1]; suji.guiTime2 = num[2]; suji.guiTime3 = num[3]; suji.guiTime4 = num[4];
             suji.guiTime5 = num[5]; suji.guiTime6 = num[6]; suji.guiTime7 = num[7]; suji.guiTime8 = num[8]; suji.guiTime9 = num[9];
@@ -242,8 +242,8 @@ namespace Host
         private static GameObject CrashTrain(string name)
         {
             GameObject root = Obj(name);
-            Add<Renderer>(Obj("Carobj1", root.transform)).materials = Materials("crash", 1);
-            return Done(root);
+            Obj("Carobj1", root.transform).AddComponent<Renderer>().materials = Materials("crash", 1);
+            return Engine.Prefab(root);
         }
 
         /// <summary>
@@ -263,7 +263,7 @@ namespace Host
             {
                 Image(countDown.transform, "CountNum" + i, Tex(i == 0 ? "go" : "count" + i), false);
             }
-            canvases.startCountDownDetails = new StartCountDownDetails { prefab = Done(countDown), timesa = waits };
+            canvases.startCountDownDetails = new StartCountDownDetails { prefab = Engine.Prefab(countDown), timesa = waits };
 
             Canvas lapTimer = Canvas<LapTimerHooks>("LapTimerCanvas");
             for (int i = 1; i <= 6; i++)
@@ -271,7 +271,7 @@ namespace Host
                 Image(lapTimer.transform, "TimeArea/Time" + i, null);
             }
             Digits(lapTimer.transform, "SpeedArea");
-            canvases.lapTimerDetails = new LapTimerDetails { prefab = Done(lapTimer), num = num, numRed = canvases.numRed };
+            canvases.lapTimerDetails = new LapTimerDetails { prefab = Engine.Prefab(lapTimer), num = num, numRed = canvases.numRed };
 
             Canvas hud = Canvas<PlayerHooks>("PlayerCanvas");
             Image(hud.transform, "Vr", Tex("vr_touch"), false);
@@ -297,7 +297,7 @@ namespace Host
             Image(hud.transform, "LapArea/LapCount", null);
             canvases.playerDetails = new PlayerDetails
             {
-                prefab = Done(hud),
+                prefab = Engine.Prefab(hud),
                 numLap = Texs("lap", 3),
                 controlLeft = Texs("accel", 2),
                 controlRight = Texs("brake", 2),
@@ -306,8 +306,8 @@ namespace Host
                 toumeiMat = new Material { name = "see-through" }
             };
 
-            canvases.gameOverDetails = new GameOverDetails { prefab = Done(Canvas<GameOverHooks>("GameOverCanvas")) };
-            canvases.retryDetails = new RetryDetails { prefab = Done(Canvas<RetryHooks>("RetryCanvas")) };
+            canvases.gameOverDetails = new GameOverDetails { prefab = Engine.Prefab(Canvas<GameOverHooks>("GameOverCanvas")) };
+            canvases.retryDetails = new RetryDetails { prefab = Engine.Prefab(Canvas<RetryHooks>("RetryCanvas")) };
 
             Canvas goal = Canvas<GameGoalHooks>("GameGoalCanvas");
             Image(goal.transform, "CenterArea/Goal", Tex("goal"));
@@ -320,7 +320,7 @@ namespace Host
             {
                 Image(result, "CourseTime/Time" + i, null);
             }
-            canvases.gameGoalDetails = new GameGoalDetails { prefab = Done(goal), num = num };
+            canvases.gameGoalDetails = new GameGoalDetails { prefab = Engine.Prefab(goal), num = num };
         }
 
         /// <summary>
@@ -330,10 +330,10 @@ namespace Host
         {
             GameObject go = Obj(name, null, new Vector3(0, 1.5f, z));
             go.transform.SetParent(track, false);
-            BoxCollider box = Add<BoxCollider>(go);
+            BoxCollider box = go.AddComponent<BoxCollider>();
             box.isTrigger = true;
             box.size = new Vector3(4 * Line, 3, 1);
-            return Add<T>(go);
+            return go.AddComponent<T>();
         }
 
         /// <summary>
@@ -346,7 +346,7 @@ namespace Host
             Transform track = Obj("Track").transform;
             GameObject ground = Obj("Ground", track, new Vector3(0, -0.5f, Lap));
             ground.layer = Ground;
-            BoxCollider floor = Add<BoxCollider>(ground);
+            BoxCollider floor = ground.AddComponent<BoxCollider>();
             floor.size = new Vector3(4 * Line, 1, 40 * Lap);
             for (int lap = 0; lap < 2; lap++)
             {
@@ -379,7 +379,7 @@ namespace Host
             Camera opening = Cam("CameraOpening", null, true);
             opening.tag = "CameraOpening";
             opening.transform.position = new Vector3(12, 8, -25);
-            LookTargetMoveCamera path = Add<LookTargetMoveCamera>(opening.gameObject);
+            LookTargetMoveCamera path = opening.gameObject.AddComponent<LookTargetMoveCamera>();
             path.target = lookAt;
             path.camPos = new GameObject[4];
             Vector3[] points = { new Vector3(12, 8, -25), new Vector3(-10, 6, 15), new Vector3(10, 4, 30), new Vector3(0, 12, -30) };
@@ -390,13 +390,13 @@ namespace Host
 
             GameObject relay = Obj("RelayCameraController");
             relay.tag = "RelayCameraController";
-            RelayCamera cameras = Add<RelayCamera>(relay);
+            RelayCamera cameras = relay.AddComponent<RelayCamera>();
             cameras.cam = new Camera[4];
             for (int i = 0; i < 4; i++)
             {
                 cameras.cam[i] = Cam("RelayCam" + i, relay.transform, false);
                 cameras.cam[i].transform.position = new Vector3(8, 10, Lap * i / 2);
-                Add<TsuibiTopCam>(cameras.cam[i].gameObject);
+                cameras.cam[i].gameObject.AddComponent<TsuibiTopCam>();
             }
         }
     }

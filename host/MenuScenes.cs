@@ -39,9 +39,9 @@ namespace Host
             Texture2D[] logos = ByLanguage("logo");
             Canvas top = Canvas<TopHooks>("TopCanvas");
             Image(top.transform, "TopLogo", logos[0]);
-            startGame.topDetails = new TopDetails { prefab = Done(top), topLogo = logos };
+            startGame.topDetails = new TopDetails { prefab = Engine.Prefab(top), topLogo = logos };
             LoadingScene();
-            Add<RotateCamera>(Cam("TitleCamera", null, true).gameObject);
+            Cam("TitleCamera", null, true).gameObject.AddComponent<RotateCamera>();
         }
 
         private static void Menu()
@@ -61,8 +61,8 @@ namespace Host
                 Label(entry.transform, "Name", false);
                 Obj("Level", entry.transform).SetActive(false);
                 Image(entry.transform, "NumLv", null, false);
-                Add<TextFadeIn>(entry);
-                Add<Animation>(entry).clip = clip;
+                entry.AddComponent<TextFadeIn>();
+                entry.AddComponent<Animation>().clip = clip;
                 entry.SetActive(false);
             }
             for (int i = 1; i <= 3; i++)
@@ -71,7 +71,7 @@ namespace Host
             }
             Obj("Left", course.transform);
             Obj("Right", course.transform);
-            Add<ButtonFadeIn>(course.gameObject).menus = menus;
+            course.gameObject.AddComponent<ButtonFadeIn>().menus = menus;
 
             Canvas mode = Canvas<GameModeHooks>("GameModeCanvas");
             Texture2D[] vrKanso = ByLanguage("vr");
@@ -87,17 +87,17 @@ namespace Host
 
             startGame.courseDetails = new CourseDetails
             {
-                prefab = Done(course),
+                prefab = Engine.Prefab(course),
                 numLev = numLev,
                 pageMark = Texs("page_off", "page_on"),
                 gameModeDetails = new GameModeDetails
                 {
-                    prefab = Done(mode),
+                    prefab = Engine.Prefab(mode),
                     numLev = numLev,
                     num = Texs("num", 10),
                     Course = Texs("course", 13),
                     vrKanso = vrKanso,
-                    trainSelectDetails = new TrainSelectDetails { prefab = Done(Canvas<TrainSelectHooks>("TrainSelectCanvas")) }
+                    trainSelectDetails = new TrainSelectDetails { prefab = Engine.Prefab(Canvas<TrainSelectHooks>("TrainSelectCanvas")) }
                 }
             };
             startGame.backTopDetails = BackTop();
@@ -116,12 +116,12 @@ namespace Host
             Canvas back = Canvas<BackTopHooks>("BackTopCanvas");
             Obj("Back1", back.transform);
             Obj("Back2", back.transform).SetActive(false);
-            return new BackTopDetails { prefab = Done(back) };
+            return new BackTopDetails { prefab = Engine.Prefab(back) };
         }
 
         private static BackMenuDetails BackMenu()
         {
-            return new BackMenuDetails { prefab = Done(Canvas<BackMenuHooks>("BackMenuCanvas")) };
+            return new BackMenuDetails { prefab = Engine.Prefab(Canvas<BackMenuHooks>("BackMenuCanvas")) };
         }
 
         private static void Bluetooth()
@@ -130,11 +130,11 @@ namespace Host
             Canvas menu = Canvas<MultiPeerMenuHooks>("MultiPeerMenuCanvas");
             Label(menu.transform, "Panel/Host/Text");
             Label(menu.transform, "Panel/Clint/Text");
-            startGame.multiPeerMenuDetails = new MultiPeerMenuDetails { prefab = Done(menu) };
+            startGame.multiPeerMenuDetails = new MultiPeerMenuDetails { prefab = Engine.Prefab(menu) };
             startGame.backMenuDetails = BackMenu();
             LoadingScene();
-            Add<AndroidBluetooth>(Obj("BluetoothOfAndroid"));
-            Add<NetworkManager>(Obj("NetworkManager")).offlineScene = "Bluetooth";
+            Obj("BluetoothOfAndroid").AddComponent<AndroidBluetooth>();
+            Obj("NetworkManager").AddComponent<NetworkManager>().offlineScene = "Bluetooth";
         }
 
         private static void Credit()
@@ -143,7 +143,7 @@ namespace Host
             Texture2D[] credits = ByLanguage("credit", "other");
             Canvas credit = Canvas<CreditHooks>("CreditCanvas");
             Image(credit.transform, "Name", credits[0]);
-            startGame.creditDetails = new CreditDetails { prefab = Done(credit), credit = credits };
+            startGame.creditDetails = new CreditDetails { prefab = Engine.Prefab(credit), credit = credits };
             startGame.backTopDetails = BackTop();
             LoadingScene();
         }
