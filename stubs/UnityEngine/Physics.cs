@@ -120,7 +120,7 @@ namespace UnityEngine
         {
             hitInfo = new RaycastHit { distance = float.MaxValue };
             Vector3 d = direction.normalized;
-            foreach (BoxCollider box in Colliders())
+            foreach (BoxCollider box in Active<BoxCollider>())
             {
                 if (box.isTrigger || (layerMask & (1 << box.gameObject.layer)) == 0)
                 {
@@ -162,15 +162,18 @@ namespace UnityEngine
             return v;
         }
 
-        private static List<BoxCollider> Colliders()
+        /// <summary>
+        /// The component of that type on each active scene object that has one.
+        /// </summary>
+        private static List<T> Active<T>() where T : Component
         {
-            var list = new List<BoxCollider>();
+            var list = new List<T>();
             foreach (GameObject go in Engine.Objects)
             {
-                BoxCollider box = go.GetComponent<BoxCollider>();
-                if (box != null && go.activeInHierarchy)
+                T component = go.GetComponent<T>();
+                if (component != null && go.activeInHierarchy)
                 {
-                    list.Add(box);
+                    list.Add(component);
                 }
             }
             return list;
@@ -188,15 +191,7 @@ namespace UnityEngine
         /// </summary>
         internal static void Step(float dt)
         {
-            var bodies = new List<Rigidbody>();
-            foreach (GameObject go in Engine.Objects)
-            {
-                Rigidbody body = go.GetComponent<Rigidbody>();
-                if (body != null && go.activeInHierarchy)
-                {
-                    bodies.Add(body);
-                }
-            }
+            List<Rigidbody> bodies = Active<Rigidbody>();
             foreach (Rigidbody body in bodies)
             {
                 Rigidbody to = Joined(body);
@@ -286,7 +281,7 @@ namespace UnityEngine
 
         private static void Contacts()
         {
-            List<Box> boxes = Colliders().ConvertAll(c => new Box { collider = c, body = c.attachedRigidbody, root = c.transform.root, min = c.min, max = c.max });
+            List<Box> boxes = Active<BoxCollider>().ConvertAll(c => new Box { collider = c, body = c.attachedRigidbody, root = c.transform.root, min = c.min, max = c.max });
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < boxes.Count; i++)
             {
