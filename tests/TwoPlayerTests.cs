@@ -77,6 +77,7 @@ public class TwoPlayerTests
         Assert.Equal(2, Config.railNumOfBluetooth);
         string screen = phone.Do("peer", "wait 10", "screen");
         Assert.Contains("cameras: ClientCar/CameraRail", screen);
+        Assert.False(Car("HostCar").GetComponent<Rigidbody>().isKinematic);
         Assert.DoesNotContain("DisConnection", screen);
         phone.Do("tap PlayerHooks.Accelerator", "wait 2");
         Assert.True(Car("ClientCar").position.z > 20);
