@@ -258,7 +258,7 @@ public class CanvasSwitchingComp : MonoBehaviour
     }
 
     // カメラの視野作成 //
-    _camRail.GetComponent<Camera>().farClipPlane = ( float ) Config.cameraFarAnd[Config.courseNo] ;
+    _camRail.GetComponent<Camera>().farClipPlane = Config.cameraFarAnd[Config.courseNo] ;
   
     // カメラON //
     if ( Config.gameId != Config.gameMode.VR )

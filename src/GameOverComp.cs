@@ -60,7 +60,7 @@ public class GameOverComp : MonoBehaviour
     if ( Config.isSkipCheckGameOver ) { return ; }
 
     //地面判定//
-    if ( Physics.Raycast ( _raycashD51s.transform.position, -_raycashD51s.transform.up, out _hit, 8.0f, ( int ) mask ) )
+    if ( Physics.Raycast ( _raycashD51s.transform.position, -_raycashD51s.transform.up, out _hit, 8.0f, mask ) )
     {
       _gameOverTime = 0.0f ;
     }
@@ -111,15 +111,15 @@ public class GameOverComp : MonoBehaviour
 
       // Stays null if the train type is neither Car nor DL, leaving the crash camera with no
       // target.
-      System.Object CrashTrain = null ;
+      GameObject crashTrain = null ;
       if ( Config.trainId == Config.trainType.Car )
       {
         //　車両クラッシュ演出 //
-        CrashTrain = Instantiate( trainCrash, _power.transform.parent.transform.position, _power.transform.parent.transform.rotation ) as GameObject ;
+        crashTrain = Instantiate( trainCrash, _power.transform.parent.transform.position, _power.transform.parent.transform.rotation ) as GameObject ;
       }
       else if ( Config.trainId == Config.trainType.Dl )
       {
-        CrashTrain = Instantiate( trainDlCrash, _power.transform.parent.transform.position, _power.transform.parent.transform.rotation ) as GameObject ;
+        crashTrain = Instantiate( trainDlCrash, _power.transform.parent.transform.position, _power.transform.parent.transform.rotation ) as GameObject ;
       }
 
       // 電車削除 //
@@ -127,7 +127,7 @@ public class GameOverComp : MonoBehaviour
       // カメラオブジェクトを使用 //
       cameraCrash.SetActive ( true ) ;
       // GameOver時のカメラ演出 //
-      cameraCrash.GetComponent<TsuibiCamera>().target = ( GameObject ) CrashTrain  ;
+      cameraCrash.GetComponent<TsuibiCamera>().target = crashTrain ;
     }
     else if ( Config.gameId == Config.gameMode.Multi )
     {
