@@ -105,7 +105,7 @@ public class CanvasSwitchingComp : MonoBehaviour
 
 
   // 電車を生成してUpdateの処理を停める//
-  public void SetPoewr( GameObject pPower )
+  public void SetPower( GameObject pPower )
   {
     // Until this is called, ShowLapTime and UpdateDriverMeter return at once.
     _Power = pPower ;
@@ -650,7 +650,7 @@ public class CanvasSwitchingComp : MonoBehaviour
     // 電車を生成してUpdateの処理を停める//
     if ( _Power == null )
     {
-      // Nothing is drawn until a car has been given through SetPoewr.
+      // Nothing is drawn until a car has been given through SetPower.
       return ;
     }
 

@@ -63,7 +63,7 @@ public class TrainCarCreatingComp : MonoBehaviour {
 		// act on this car.
 		GetComponent<GameOverComp> ().Initialize (_TrainX.transform.FindChild("Power").gameObject, _TrainX.transform.FindChild("RaycashD51s").gameObject);
 		GetComponent<TrainCarRunComp> ().Initialize (_TrainX.transform.FindChild("Power").gameObject);
-		GetComponent<CanvasSwitchingComp> ().SetPoewr (_TrainX.transform.FindChild("Power").gameObject);
+		GetComponent<CanvasSwitchingComp> ().SetPower (_TrainX.transform.FindChild("Power").gameObject);
 
 
     }
@@ -85,7 +85,7 @@ public class TrainCarCreatingComp : MonoBehaviour {
         // player prefabs.
         GetComponent<GameOverComp>().Initialize(_Train.transform.FindChild("Carobj1/Power").gameObject, _Train.transform.FindChild("Carobj1/RaycashD51s").gameObject);
         GetComponent<TrainCarRunComp>().Initialize(_Train.transform.FindChild("Carobj1/Power").gameObject);
-        GetComponent<CanvasSwitchingComp>().SetPoewr(_Train.transform.FindChild("Carobj1/Power").gameObject);
+        GetComponent<CanvasSwitchingComp>().SetPower(_Train.transform.FindChild("Carobj1/Power").gameObject);
     }
 
     /// <summary>
@@ -105,7 +105,7 @@ public class TrainCarCreatingComp : MonoBehaviour {
 
         GetComponent<GameOverComp>().Initialize(_Train.transform.FindChild("Carobj1/Power").gameObject,_Train.transform.FindChild("Carobj1/RaycashD51s").gameObject);
         GetComponent<TrainCarRunComp>().Initialize(_Train.transform.FindChild("Carobj1/Power").gameObject);
-        GetComponent<CanvasSwitchingComp>().SetPoewr(_Train.transform.FindChild("Carobj1/Power").gameObject);
+        GetComponent<CanvasSwitchingComp>().SetPower(_Train.transform.FindChild("Carobj1/Power").gameObject);
 
 
         // ComPower is enabled and Power disabled, so in VR the player's train is driven by the
