@@ -64,11 +64,11 @@ public class PlayerDetails : UIBase
 		hooks.onAcceleratorUpHook = OnAcceleratorUp;
 		hooks.onHitTheBrakesHook = OnHitTheBrakes;
 		hooks.onHitTheBrakesUpHook = OnHitTheBrakesUp;
-		hooks.onChangeAutoHock = OnChangeAuto;
-		hooks.onChangeCameraHock = OnChangeCamera;
-		hooks.onShowRetryMenuHock = OnRetryShowMenu;
+		hooks.onChangeAutoHook = OnChangeAuto;
+		hooks.onChangeCameraHook = OnChangeCamera;
+		hooks.onShowRetryMenuHook = OnRetryShowMenu;
 		hooks.onVrModeTouch = OnMoveMenu;
-		hooks.onDisConnectionHock = OnDisConnectionOfAndroid;
+		hooks.onDisConnectionHook = OnDisConnectionOfAndroid;
 		SetInit ();
 	}
 

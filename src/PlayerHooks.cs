@@ -18,16 +18,16 @@ public class PlayerHooks : MonoBehaviour {
 	public ButtonHook onHitTheBrakesUpHook;
 
 	// Auto Camera
-	public ButtonHook onChangeAutoHock;
+	public ButtonHook onChangeAutoHook;
 	// Change Camera
-	public ButtonHook onChangeCameraHock;
+	public ButtonHook onChangeCameraHook;
 
 	// Show Retry Menu
-	public ButtonHook onShowRetryMenuHock;
+	public ButtonHook onShowRetryMenuHook;
 
 
 	// DisConnection
-	public ButtonHook onDisConnectionHock;
+	public ButtonHook onDisConnectionHook;
 
 	// MoveMenu
     public ButtonHook onVrModeTouch;
@@ -60,26 +60,26 @@ public class PlayerHooks : MonoBehaviour {
     }
 
     public void ChangeAutoMode() {
-        if(onChangeAutoHock != null) {
-            onChangeAutoHock.Invoke();
+        if(onChangeAutoHook != null) {
+            onChangeAutoHook.Invoke();
         }
     }
 
     public void ChangeCamer() {
-        if(onChangeCameraHock != null) {
-            onChangeCameraHock.Invoke();
+        if(onChangeCameraHook != null) {
+            onChangeCameraHook.Invoke();
         }
     }
 
     public void ShowRetryMenu() {
-        if(onShowRetryMenuHock != null) {
-            onShowRetryMenuHock.Invoke();
+        if(onShowRetryMenuHook != null) {
+            onShowRetryMenuHook.Invoke();
         }
     }
 
     public void DisConnection() {
-        if(onDisConnectionHock != null) {
-            onDisConnectionHock.Invoke();
+        if(onDisConnectionHook != null) {
+            onDisConnectionHook.Invoke();
         }
     }
 
