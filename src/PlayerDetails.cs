@@ -97,7 +97,7 @@ public class PlayerDetails : UIBase
 			GetCanvas.transform.FindChild ("RightControl").gameObject.SetActive (false);
             GetCanvas.transform.FindChild("RightArea").gameObject.SetActive(false);
             GetCanvas.transform.FindChild("LeftArea").gameObject.SetActive(false);
-			HideMeter (false);
+			ShowMeter (false);
 			GetCanvas.transform.FindChild ("TopGraBg").gameObject.SetActive (false);
 
 			_carBody = GameObject.FindWithTag ("Player").transform.FindChild ("Carobj1").gameObject;
@@ -236,7 +236,7 @@ public class PlayerDetails : UIBase
 			_cameraSeat.transform.localEulerAngles = new Vector3 (_cameraDefAngleX, _cameraDefAngleY, _cameraDefAngleZ);
 			Config.isShowGameLapTime = false;
 			Config.isHideGameLapTime = true;
-			HideMeter (false);
+			ShowMeter (false);
 			GetCanvas.transform.FindChild ("TopGraBg").gameObject.SetActive (false);
 		} else if (Config.cameraId == Config.cameraType.Driver) {
 			Config.cameraId = Config.cameraType.Jyro;
@@ -253,7 +253,7 @@ public class PlayerDetails : UIBase
 
 			Config.isShowGameLapTime = true;
 			Config.isHideGameLapTime = false;
-			HideMeter (true);
+			ShowMeter (true);
 			GetCanvas.transform.FindChild ("TopGraBg").gameObject.SetActive (true);
 		} else if (Config.cameraId == Config.cameraType.Relay) {
 			Config.cameraId = Config.cameraType.Rail;
@@ -276,7 +276,7 @@ public class PlayerDetails : UIBase
 	/// <summary>
 	/// Sets the goal and all 40 meter images on or off together; true shows them.
 	/// </summary>
-	private void HideMeter (bool status)
+	private void ShowMeter (bool status)
 	{
 		GetCanvas.transform.FindChild ("TopCenterArea/MeterGoal").GetComponent<RawImage> ().enabled = status;
 
