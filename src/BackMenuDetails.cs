@@ -24,7 +24,7 @@ public class BackMenuDetails : UIBase
             return;
         }
 
-		button.onBackMenuHook = new BackMenuHooks.ButtonHook (OnBack);
+		button.onBackMenuHook = OnBack;
 
     }
 
@@ -38,9 +38,9 @@ public class BackMenuDetails : UIBase
 
 	public void OnBack() {
 
-		Config.sceneType _setScene = GameObject.FindGameObjectWithTag ("GameController").GetComponent<StartGame> ().sceneId;
+		Config.sceneType sceneId = GameObject.FindGameObjectWithTag ("GameController").GetComponent<StartGame> ().sceneId;
 
-        if (_setScene == Config.sceneType.Game){
+        if (sceneId == Config.sceneType.Game){
             _playControll = GameObject.FindWithTag("PlayController").GetComponent<PlayControllOfAndroid>();
 
         }

@@ -20,15 +20,15 @@ public class BackTopDetails : UIBase
             return;
         }
 
-		button.onBackTopHook = new BackTopHooks.ButtonHook(OnBack);
+		button.onBackTopHook = OnBack;
 
         SetInit();
     }
 
     void SetInit() {
-		Config.sceneType _setScene = GameObject.FindGameObjectWithTag ("GameController").GetComponent<StartGame> ().sceneId;
+		Config.sceneType sceneId = GameObject.FindGameObjectWithTag ("GameController").GetComponent<StartGame> ().sceneId;
 
-		if (_setScene == Config.sceneType.Credit) {
+		if (sceneId == Config.sceneType.Credit) {
 			GetCanvas.transform.FindChild ("Back1").gameObject.SetActive (false);
 			GetCanvas.transform.FindChild ("Back2").gameObject.SetActive (true);
 		}
@@ -44,10 +44,10 @@ public class BackTopDetails : UIBase
 
     public void OnBack() {
 
-		Config.sceneType _setScene = GameObject.FindGameObjectWithTag ("GameController").GetComponent<StartGame> ().sceneId;
+		Config.sceneType sceneId = GameObject.FindGameObjectWithTag ("GameController").GetComponent<StartGame> ().sceneId;
 
 		// Closes the course and mode panels first so they are not left open during loading.
-		if (_setScene == Config.sceneType.Menu) {
+		if (sceneId == Config.sceneType.Menu) {
 			GameObject.FindGameObjectWithTag ("GameController").GetComponent<StartGame>().courseDetails.Hide ();
 			GameObject.FindGameObjectWithTag ("GameController").GetComponent<StartGame>().courseDetails.gameModeDetails.Hide ();
 		}

@@ -29,9 +29,9 @@ public class CourseDetails : UIBase
         if (button == null) {
             return;
         }
-        button.onSelectCourseHook = new CourseHooks.ButtonHook(OnSelectCourse);
-        button.onSelectNextPageHook = new CourseHooks.ButtonHook2(OnNextPage);
-        button.onSelectBeforePageHook = new CourseHooks.ButtonHook2(OnBeforePage);
+        button.onSelectCourseHook = OnSelectCourse;
+        button.onSelectNextPageHook = OnNextPage;
+        button.onSelectBeforePageHook = OnBeforePage;
 
         SetInit();
     }
@@ -70,8 +70,8 @@ public class CourseDetails : UIBase
 
         Hide();
 
-        int _offset = SetOffsetNum(_nowPage);
-        Config.courseNo = pCourseNo + _offset;
+        int offset = GetOffsetNum(_nowPage);
+        Config.courseNo = pCourseNo + offset;
 
 		Config.isShowOpening = true;
 		Config.isReady = false;
@@ -110,13 +110,13 @@ public class CourseDetails : UIBase
 		// Toggling off and on restarts the fade in for the new page.
 		GetCanvas.gameObject.GetComponent<ButtonFadeIn> ().enabled = false;
 		GetCanvas.gameObject.GetComponent<ButtonFadeIn> ().enabled = true;
-        int _offset = SetOffsetNum(nowPage);
+        int offset = GetOffsetNum(nowPage);
 
         for (int i = 1; i <= 4; i++) {
             // Config.courseName and courseLev need entries up to index 12 for page 3, and each
             // level must index numLev.
-            _name[i].text = Config.courseName[i + _offset];
-            _lev[i].texture = numLev[Config.courseLev[i + _offset]];
+            _name[i].text = Config.courseName[i + offset];
+            _lev[i].texture = numLev[Config.courseLev[i + offset]];
         }
 
         for (int i = 1; i <= 3; i++) {
@@ -142,9 +142,8 @@ public class CourseDetails : UIBase
     /// <summary>
     /// Page 1 gives offset 0, page 2 gives 4 and page 3 gives 8.
     /// </summary>
-    int SetOffsetNum(int nowPage) {
-        int _offset = 4 * (nowPage - 1);
-        return _offset;
+    int GetOffsetNum(int nowPage) {
+        return 4 * (nowPage - 1);
     }
 
     /// <summary>
