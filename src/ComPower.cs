@@ -29,7 +29,7 @@ public class ComPower : MonoBehaviour {
 	}
 	
     void FixedUpdate() {
-        float cheks = 0;
+        float checks = 0;
         // Speed is read from the MyObjects body, but force goes onto this object's body.
         _speedz = Mathf.Abs(_rbody.velocity.z);
         _speedy = Mathf.Abs(_rbody.velocity.y);
@@ -38,13 +38,13 @@ public class ComPower : MonoBehaviour {
 
         // When two axes are both above 10, their difference becomes a penalty. The later checks
         // overwrite the earlier ones, so the x/y pair wins when all three qualify.
-        if (_speedz > 10 && _speedy > 10) cheks = _speedz - _speedy;
-        if (_speedz > 10 && _speedx > 10) cheks = _speedz - _speedx;
-        if (_speedx > 10 && _speedy > 10) cheks = _speedx - _speedy;
+        if (_speedz > 10 && _speedy > 10) checks = _speedz - _speedy;
+        if (_speedz > 10 && _speedx > 10) checks = _speedz - _speedx;
+        if (_speedx > 10 && _speedy > 10) checks = _speedx - _speedy;
 
         // Mean of the absolute axis speeds times 8, rounded, minus the penalty. For z=30, x=0,
         // y=0: round(10*8) = 80. For z=30, x=20, y=0: round(50/3*8) = 133, minus 10 gives 123.
-        _speeds = Mathf.Round(((_speedz + _speedy + _speedx) / 3) * 8) - Mathf.Abs(cheks);
+        _speeds = Mathf.Round(((_speedz + _speedy + _speedx) / 3) * 8) - Mathf.Abs(checks);
 
         // The display runs only when SPObject is set, but Start already reads SPObject, so a null
         // there fails earlier.

@@ -30,8 +30,8 @@ public class SujiApp : MonoBehaviour {
 			if (Scores.Length > i - 1){
                 // For a negative value the leading '-' reaches int.Parse and throws, so callers
                 // must pass zero or more.
-                int TimeLap = int.Parse(Scores.Substring(Scores.Length - i, 1));
-				setSprite(SUJI[i], TimeLap);
+                int digit = int.Parse(Scores.Substring(Scores.Length - i, 1));
+				setSprite(SUJI[i], digit);
 				SUJI[i].SetActive(true);
 			}else{
 				SUJI[i].SetActive(false);
@@ -39,9 +39,9 @@ public class SujiApp : MonoBehaviour {
 		}
 	}
 		
-    private void setSprite(GameObject objGemeTime, int num)
+    private void setSprite(GameObject objGameTime, int num)
     {
-		objGemeTime.GetComponent<RawImage>().texture = getTexture2D(num);
+		objGameTime.GetComponent<RawImage>().texture = getTexture2D(num);
     }
 
     /// <summary>

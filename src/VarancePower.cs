@@ -8,9 +8,9 @@ public class VarancePower : MonoBehaviour {
     public Config.trainType trainId;
 
     int _power;
-	int _atai1;
-	int _atai2;
-	int speed = 50;
+	int _carForce;
+	int _dlForce;
+	int _speedStep = 50;
 
 	void Start () 
 	{
@@ -19,9 +19,9 @@ public class VarancePower : MonoBehaviour {
         if (trainId == Config.trainType.Car) {
             // -400 * 25000 = -10,000,000, which still fits in an int. Each type fills only its own
             // field, and the other stays 0.
-            _atai1 = -_power * 25000;
+            _carForce = -_power * 25000;
         } else if (trainId == Config.trainType.Dl) {
-            _atai2 = -_power * 25500;
+            _dlForce = -_power * 25500;
         }
 	}
 	
@@ -29,9 +29,9 @@ public class VarancePower : MonoBehaviour {
 	{
         if (trainId == Config.trainType.Car) {
             // Scaled by deltaTime times 50, the same way as Power.
-            GetComponent<Rigidbody>().AddRelativeForce(new Vector3(0, _atai1, 0) * Time.deltaTime * speed);
+            GetComponent<Rigidbody>().AddRelativeForce(new Vector3(0, _carForce, 0) * Time.deltaTime * _speedStep);
         } else if (trainId == Config.trainType.Dl) {
-            GetComponent<Rigidbody>().AddRelativeForce(new Vector3(0, _atai2, 0) * Time.deltaTime * speed);
+            GetComponent<Rigidbody>().AddRelativeForce(new Vector3(0, _dlForce, 0) * Time.deltaTime * _speedStep);
         }
 	}
 	
