@@ -5,11 +5,6 @@ public class ButtonFadeIn : MonoBehaviour
 {
     public GameObject[] menus;
 
-    public ButtonFadeIn()
-    {
-
-    }
-
     private void OnEnable()
     {
         StartCoroutine("Display");
