@@ -8,7 +8,7 @@ public class TextFadeIn : MonoBehaviour
     public AudioClip SE1;
 
     /// <summary>
-    /// Not called from code shown here. It expects an AudioSource on this object and a
+    /// Called by an animation event. It expects an AudioSource on this object and a
     /// GameController-tagged object carrying StartGame.
     /// </summary>
     private void FadeInText() {
